@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
 /// Checkpoint position. corZ is stored but respawns only use X and Y.
