@@ -20,8 +20,8 @@ public class prueba : MonoBehaviour
     public float jumpf; //fuera de vuelta de avanzada
     private bool isPlayerOnImportante; //verificar que el prota este en la pieza importante 
     private bool isPlayerOncoleccionable; // verificar que el prota este en pieza coleccionable
-    private bool isPrayerOnTutorialMOV; //verificar que el prota este en la zona de tutorial
-    private bool isPrayerOnTutorialHablar; //verificar que el prota tenga activado el dialogo
+    private bool isPlayerOnTutorialMOV; //verificar que el prota este en la zona de tutorial
+    private bool isPlayerOnTutorialHablar; //verificar que el prota tenga activado el dialogo
     public TextMesh txtDialogos;
     //variable de sprite individuales del player
     public Sprite sprIdle;
@@ -105,7 +105,7 @@ public class prueba : MonoBehaviour
             txtDialogos.text = "parece que buscas algo.¿No será ésta pieza? ";
             }
         }
-        if (isPrayerOnTutorialMOV)
+        if (isPlayerOnTutorialMOV)
         {
             //se esta intersectando
             Debug.Log("se siguen intersectando");
@@ -116,7 +116,7 @@ public class prueba : MonoBehaviour
                 txtDialogos.text = "Chico listo  ya viste que onda";
             }
         }
-        if (isPrayerOnTutorialHablar)
+        if (isPlayerOnTutorialHablar)
         {
             //opcion de dialogo
             if (Input.GetKeyDown(KeyCode.Space))
@@ -181,12 +181,12 @@ public class prueba : MonoBehaviour
         {
             Debug.Log("se están intersectando");
             txtDialogos.text = "Bienvenido! Muevete con las teclas W,A,S,D,";
-            isPrayerOnTutorialMOV = true;
+            isPlayerOnTutorialMOV = true;
         }
         if (collision.tag == "TutorialHablar")
         {
             txtDialogos.text = "Para interactuar presiona la barra espaciadora.";
-            isPrayerOnTutorialHablar = true;
+            isPlayerOnTutorialHablar = true;
         }
     }
     /// <summary>
@@ -210,12 +210,12 @@ public class prueba : MonoBehaviour
         if (collision.tag == "TutorialMOV")
         {
             txtDialogos.text = "";
-            isPrayerOnTutorialMOV = false;
+            isPlayerOnTutorialMOV = false;
         }
         if (collision.tag == "TutorialHablar")
         {
             txtDialogos.text = "";
-            isPrayerOnTutorialHablar = false;
+            isPlayerOnTutorialHablar = false;
         }
     }
 }
