@@ -140,7 +140,7 @@ public class prueba : MonoBehaviour
             Debug.Log("estas a salvo");
             // Touching a save zone overwrites the checkpoint with the player's current position.
             // Only the most recent save is kept.
-            coordenadasCheckpoint.corX = GetComponent<Transform>().position.x;
+            coordenadasCheckpoint.corX = transform.position.x;
             coordenadasCheckpoint.corY = transform.position.y;
             coordenadasCheckpoint.corZ = 0;
         }
