@@ -42,14 +42,14 @@ public class MoveX : MonoBehaviour
     /// Speed is zeroed first so the enemy stands still for timeToWait. Only then do the direction
     /// and speed change.
     /// </summary>
-    IEnumerator ChangeMovementUP()
+    IEnumerator ChangeMovementRight()
     {
         speed = 0;
         yield return new WaitForSeconds(timeToWait);
         direction = 0;
         speed = otherspeed;
     }
-    IEnumerator ChangeMovementDown()
+    IEnumerator ChangeMovementLeft()
     {
         speed = 0;
         yield return new WaitForSeconds(timeToWait);
@@ -62,12 +62,12 @@ public class MoveX : MonoBehaviour
         // starts out moving right.
         if (collision.gameObject.tag == "NodoInicio")
         {
-            StartCoroutine(ChangeMovementDown());
+            StartCoroutine(ChangeMovementLeft());
 
         }
         else if (collision.gameObject.tag == "Nodo")
         {
-            StartCoroutine(ChangeMovementUP());
+            StartCoroutine(ChangeMovementRight());
         }
 
     }
@@ -75,12 +75,12 @@ public class MoveX : MonoBehaviour
     {
         if (collision.gameObject.tag == "NodoInicio")
         {
-            StopCoroutine(ChangeMovementDown());
+            StopCoroutine(ChangeMovementLeft());
 
         }
         else if (collision.gameObject.tag == "Nodo")
         {
-            StopCoroutine(ChangeMovementUP());
+            StopCoroutine(ChangeMovementRight());
         }
     }
 }
